@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class DestroyObj : MonoBehaviour
+{
+	public DestroyObj ()
+	{
+	}
+
+	void Start(){
+		Destroy (gameObject, 3.2f);
+	}
+}
