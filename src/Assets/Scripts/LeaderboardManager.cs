@@ -149,6 +149,12 @@ public class LeaderboardData : MonoBehaviour
                 _leaderBoard.SetActive(false);
         }
 
+        string level = Application.loadedLevelName;
+        if(ThirdParties.i.IsInternetAvailable() && PlayerPrefs.GetInt("P_REGISTEREDUSER")==1 && (level=="WinScene" || level=="LostScene" || level=="DrawScene"))
+        {
+            m_SubmitScore(level=="WinScene" ? 1 : 0, level=="LostScene" ? 1 : 0, level=="DrawScene" ? 1 : 0);
+        }
+
         // daily score submitter
         curDateTime = DateTime.Now;
         string today = PlayerPrefs.GetString("LAST_DATE");

@@ -33,7 +33,7 @@ public class RegesterUserScreen : MonoBehaviour {
 
 				if(PlayerPrefs.GetInt("P_REGISTEREDUSER")==0){
 					if( PlayerPrefs.GetString("m_pname").Length>2){
-						GameManager._obj.m_userName = PlayerPrefs.GetString("m_pname");
+						m_userName = GameManager._obj.m_userName = PlayerPrefs.GetString("m_pname");
 						m_RegisterGamer();
 					}else{
 						transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f,0f) ;

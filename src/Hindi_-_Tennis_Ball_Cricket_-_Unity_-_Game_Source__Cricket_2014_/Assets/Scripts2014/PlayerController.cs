@@ -424,6 +424,10 @@ public class PlayerController : MonoBehaviour {
 		Application.LoadLevel ("DrawScene");
 	}
 	void ShowGameStatus() {
+		GameManager.PlayerRecord record = GameManager._obj.m_p_record;
+		if (GAME_RESULT == 1) record.WIN++; else if (GAME_RESULT == 0) record.TIE++; else record.LOST++;
+		record.COUNT++;
+		DemoEasySQLiteDynamicController.Instance.UpdateRecord(record.WIN, record.TIE, record.LOST, record.COUNT);
 		switch (GAME_RESULT) {
 		case -1:
 		
@@ -830,6 +834,8 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	public void ShowFireWorks(){
+		Instantiate(Fireworks[UnityEngine.Random.Range(0, Fireworks.Length)], fireworksContaner.transform.position, Quaternion.identity);
+		SoundManagaer._obj.PlayMileStoneSound();
 	}
 	
 	
