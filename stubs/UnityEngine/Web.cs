@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): coroutine yields and WWW, a real HTTP request through
-// HttpClient (which honours the machine's http_proxy setting), made at once so that runs are repeatable.
+// HttpClient (which honours the machine's http_proxy setting), made at once so that runs are repeatable;
+// it fails while the device is offline.
 using System;
 using System.Net.Http;
 using System.Text;
@@ -33,6 +34,7 @@ namespace UnityEngine
 			http ??= new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 			try
 			{
+				if (Application.internetReachability == NetworkReachability.NotReachable) throw new HttpRequestException("no internet connection");
 				var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
 				if (postData != null) request.Content = new ByteArrayContent(postData);
 				using HttpResponseMessage response = http.Send(request);
