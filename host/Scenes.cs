@@ -228,7 +228,7 @@ public static class Scenes
 		LeaderboardData data = Add<LeaderboardData>(scroller);
 		GameObject buttons = Go("buttonsParent", panel);
 		Btn("CloseLeaderboard", buttons, data.HideLeaderboard);
-		foreach (string header in new[] { "Title", "HeaderName", "HeaderWin", "HeaderLost" }) Label(header, buttons, header.Replace("Header", ""));
+		foreach (string header in new[] { "Leaderboard", "Name", "Win", "Lost" }) Label("Header" + header, buttons, header);
 		foreach (int wickets in new[] { 1, 3, 5 }) Label("Text", Btn(wickets + "Wicket", buttons, () => data.SetWicketWiseLeaderboard(wickets)), wickets + " Wicket");
 		Label("Text", Btn("Daily", buttons, () => data.SetTypeWiseLeaderBoard(0)), "Daily");
 		Label("Text", Btn("AllTime", buttons, () => data.SetTypeWiseLeaderBoard(1)), "All Time");
@@ -304,7 +304,7 @@ public static class Scenes
 
 		GameObject batsman = Go("Batsman", null, -4.5f, -2f);
 		Add<Animator>(batsman);
-		Add<PlayerSelection>(batsman, p => p.players = Teams.Select(t => Go("Player_" + t, batsman, active: false)).ToArray());
+		Add<PlayerSelection>(batsman, p => p.players = new[] { "IND", "PAK", "AUS", "ENG", "NZ", "SA", "SL", "WI" }.Select(t => Go("Player_" + t, batsman, active: false)).ToArray());
 		GameObject tapToPlay = Label("TapToPlay", canvas, "Tap to play").gameObject;
 		TweenY(tapToPlay, 0.2f, 0.4f, 0f);
 		Add<PlayerController>(batsman, p =>

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class MenuTests
+public class MenuTests : GameTest
 {
 	[Fact]
 	public void IntroNameEntry_ShowsContinueOnlyForLongerNames_AndCutsTheWelcome()

@@ -88,3 +88,9 @@ public static class Play
 
 	public static string Hash(int win, string key) => Convert.ToHexString(SHA1.HashData(Encoding.ASCII.GetBytes(win + key))).ToLowerInvariant();
 }
+
+/// <summary>A test fails, too, when a script threw while it ran (the engine logs and passes over those, as Unity does).</summary>
+public abstract class GameTest : IDisposable
+{
+	public void Dispose() => Assert.Empty(Engine.errors);
+}
