@@ -54,7 +54,7 @@ public static class Program
 				break;
 			case "tap": Engine.Tap(); return;
 			case "wait": Engine.RunSeconds(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); return;
-			case "scene": Application.LoadLevel(arg); break;
+			case "scene": Application.LoadLevel(arg); Engine.Frame(); break;
 			case "offline": Application.internetReachability = NetworkReachability.NotReachable; break;
 			case "online": Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; break;
 			case "pause": Engine.Broadcast("OnApplicationPause", true); break;

@@ -92,18 +92,24 @@ public static class Scenes
 		SoundManagaer._obj.toggleSoundButton();
 	}
 
-	static void Intro()
+	//a name input with its placeholder, required text and continue button (InputBox)
+	static void NameEntry(GameObject parent, string continueName, Action onContinue, Text welcome)
 	{
-		GameObject canvas = Go("Canvas");
-		InputBox box = Add<InputBox>(Go("InputBox", canvas));
-		GameObject input = Go("NameInput", canvas);
+		InputBox box = Add<InputBox>(Go("InputBox", parent));
+		GameObject input = Go("NameInput", parent);
 		InputField field = Add<InputField>(input);
 		box.ipText = input;
 		box.dummyObject = Label("Placeholder", input, "Enter your name").gameObject;
-		box.requiredText = Label("RequiredText", canvas, "Please enter at least 3 letters", false).gameObject;
-		box.continueButn = Btn("Continue", canvas, () => Application.LoadLevel("MenuScene"), false);
-		box.welcometext = Label("WelcomeText", canvas);
+		box.requiredText = Label("RequiredText", parent, "Please enter at least 3 letters", false).gameObject;
+		box.continueButn = Btn(continueName, parent, onContinue, false);
+		box.welcometext = welcome;
 		field.onEndEdit.AddListener(_ => box.onClickedInputBox(field));
+	}
+
+	static void Intro()
+	{
+		GameObject canvas = Go("Canvas");
+		NameEntry(canvas, "Continue", () => Application.LoadLevel("MenuScene"), Label("WelcomeText", canvas));
 	}
 
 	static void Menu()
@@ -139,15 +145,7 @@ public static class Scenes
 		register.WelcomeText = Label("WelcomeText", canvas, "", false).gameObject;
 		register.EditButn = Btn("EditName", canvas, register.EditName, false);
 		register.CancelBtn = Btn("CancelName", enterName, register.HideEnterNameBg, false);
-		InputBox box = Add<InputBox>(Go("InputBox", enterName));
-		GameObject input = Go("NameInput", enterName);
-		InputField field = Add<InputField>(input);
-		box.ipText = input;
-		box.dummyObject = Label("Placeholder", input, "Enter your name").gameObject;
-		box.requiredText = Label("RequiredText", enterName, "Please enter at least 3 letters", false).gameObject;
-		box.continueButn = Btn("ContinueName", enterName, register.ContinueGame, false);
-		box.welcometext = Label("Title", enterName, "Enter Your Name");
-		field.onEndEdit.AddListener(_ => box.onClickedInputBox(field));
+		NameEntry(enterName, "ContinueName", register.ContinueGame, Label("Title", enterName, "Enter Your Name"));
 		bh.m_enterName = enterName;
 		bh.m_editbtn = register.EditButn;
 

@@ -11,9 +11,7 @@ public class MatchTests : GameTest
 	public void StartAMatch_LoadsTheTeamsSceneWithItsPlayer()
 	{
 		Play.Start("MenuScene");
-		Play.Click("Play", 10);
-		Play.Click("urUp", 12);
-		Play.Click("nextButton", 60);
+		Play.ToMatchSelection();
 		Play.Click("Wickets5", 5);
 		Assert.Equal("AUS", Application.loadedLevelName);
 		Assert.Equal(5, Gm.WICKETS_SELECTED);

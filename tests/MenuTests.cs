@@ -46,6 +46,12 @@ public class MenuTests : GameTest
 		Play.Start("MenuScene", keepData: true);
 		Assert.Equal("   Welcome, Hero Fan", Play.Text("WelcomeText"));
 		Assert.Equal(10000f, Play.Get<RectTransform>("EnterName").anchoredPosition.x);
+		Play.Click("EditName");
+		Assert.Equal(0f, Play.Get<RectTransform>("EnterName").anchoredPosition.x);
+		Assert.True(GameManager._obj.m_isEnterNameOn);
+		Play.Click("CancelName");
+		Assert.Equal(10000f, Play.Get<RectTransform>("EnterName").anchoredPosition.x);
+		Assert.False(GameManager._obj.m_isEnterNameOn);
 
 		Play.Start("MenuScene");
 		Play.Type("NameInput", "big crap");
@@ -103,6 +109,10 @@ public class MenuTests : GameTest
 		Play.Click("urDown", 12);
 		Assert.Equal(7, GameManager._obj.TeamIndex_UR);
 		Assert.Equal("WI", GameManager._obj.SELECTED_TEAM);
+		Play.Click("BackToStart", 60);
+		Assert.Equal("Start", GameManager._obj.CURRENT_SCREEN);
+		Assert.Equal(640f, Play.Find("GameLogo").transform.position.x, 1);
+		Assert.True(Play.Find("EnterName").activeSelf);
 	}
 
 	[Fact]
@@ -248,6 +258,14 @@ public class MenuTests : GameTest
 		Application.LoadLevel("MenuScene");
 		Engine.RunSeconds(1);
 		Assert.False(Play.Get<FullScreenAd>("FullScreenAd").FullScreenAdd.activeSelf);
+
+		Play.Start("MenuScene", keepData: true);
+		Engine.RunSeconds(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("FULL_COUNT"));
+		Assert.Equal("fullscreen2.png", Play.Get<FullScreenAd>("FullScreenAd").gameIcon.sprite.texture.name);
+		Play.Click("PromoNo", 30);
+		Assert.Equal(0f, Play.Get<FullScreenAd>("FullScreenAd").transform.localScale.x);
+		Assert.Equal("market://details?id=com.example.colorswitch", Application.openedURL);
 	}
 
 	[Fact]

@@ -69,12 +69,18 @@ public static class Play
 		Click("ContinueName", 5);
 	}
 
-	/// <summary>From the menu: picks AUS against IND and opens AUS's batting scene.</summary>
-	public static void ToMatch()
+	/// <summary>From the menu: picks AUS against IND, and gets the target.</summary>
+	public static void ToMatchSelection()
 	{
 		Click("Play", 10);
 		Click("urUp", 30);
 		Click("nextButton", 60);
+	}
+
+	/// <summary>From the menu: picks AUS against IND and opens AUS's batting scene.</summary>
+	public static void ToMatch()
+	{
+		ToMatchSelection();
 		Click("Skip", 5);
 	}
 

@@ -59,10 +59,10 @@ namespace UnityEngine
 
 		public static void LoadScene(string name)
 		{
+			if (!scenes.TryGetValue(name, out Action build)) throw new ArgumentException("no scene named " + name);
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keep).ToList()) DestroyNow(go);
 			Application.loadedLevelName = name;
 			Debug.Log("---- scene " + name + " ----");
-			if (!scenes.TryGetValue(name, out Action build)) throw new ArgumentException("no scene named " + name);
 			Build(build);
 		}
 
