@@ -30,9 +30,9 @@ namespace GoogleMobileAds.Api
 		public override string ToString() => size;
 	}
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Top }
 
-	public enum Gender { Unknown, Male, Female }
+	public enum Gender { Male }
 
 	public class AdFailedToLoadEventArgs : EventArgs
 	{

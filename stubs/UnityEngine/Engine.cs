@@ -72,7 +72,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToList()) DestroyNow(go);
 			objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); touching.Clear(); errors.Clear();
 			pendingLevel = null;
-			Time.now = 0; Time.timeScale = 1f; Time.frameCount = 0;
+			Time.now = 0; Time.timeScale = 1f;
 			AudioListener.pause = false;
 			GUI.drawn.Clear();
 			PlayerPrefs.Reload();
@@ -101,7 +101,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = Step * Time.timeScale;
 			Time.now += Time.deltaTime;
-			Time.frameCount++;
 			Physics();
 			foreach (MonoBehaviour mb in Behaviours().Where(b => b.awoken && !b.started && b.enabled))
 			{
@@ -206,7 +205,6 @@ namespace UnityEngine
 				if (!co.owner) { coroutines.Remove(co); continue; }
 				if ((co.wait is WaitForEndOfFrame) != endOfFrame) continue;
 				if (co.wait is WaitForSeconds && Time.now < co.until) continue;
-				if (co.wait is WWW www && !www.isDone) continue;
 				Resume(co);
 			}
 		}
@@ -320,7 +318,6 @@ namespace UnityEngine
 		internal static double now;
 		public static float time => (float)now;
 		public static float deltaTime, timeScale = 1f;
-		public static int frameCount;
 	}
 
 	public static class Input
@@ -329,7 +326,7 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) => key == KeyCode.Mouse0 && Engine.keyUp;
 	}
 
-	public enum KeyCode { None, Escape, Mouse0 }
+	public enum KeyCode { Mouse0 }
 
 	public static class Screen
 	{
@@ -340,7 +337,7 @@ namespace UnityEngine
 
 	public static class SleepTimeout
 	{
-		public const int NeverSleep = -1, SystemSetting = -2;
+		public const int NeverSleep = -1;
 	}
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
@@ -392,7 +389,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue = 0) => Get(key, "i:") is string v ? int.Parse(v) : defaultValue;
 		public static void SetInt(string key, int value) => Set(key, "i:", value.ToString());
 		public static float GetFloat(string key, float defaultValue = 0f) => Get(key, "f:") is string v ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
-		public static void SetFloat(string key, float value) => Set(key, "f:", value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		public static string GetString(string key, string defaultValue = "") => Get(key, "s:") ?? defaultValue;
 		public static void SetString(string key, string value) => Set(key, "s:", value);
 	}

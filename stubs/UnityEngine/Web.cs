@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): coroutine yields and WWW, a real HTTP request through
-// HttpClient (which honours the machine's http_proxy setting), made at once so that runs are repeatable;
+// HttpClient (which honours the machine's http_proxy setting), made at once, so a coroutine that yields it
+// goes on in the next frame and runs are repeatable;
 // it fails while the device is offline.
 using System;
 using System.Net.Http;
@@ -21,7 +22,6 @@ namespace UnityEngine
 	{
 		static HttpClient http;
 		readonly string url;
-		public readonly bool isDone = true;
 		public readonly string error;
 		public readonly string text = "";
 		public readonly byte[] bytes = new byte[0];
