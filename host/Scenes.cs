@@ -260,7 +260,6 @@ public static class Scenes
 		GameObject pause = Go("pauseScreen", canvas, active: false);
 		Btn("Resume", pause, bh.ResumeGame);
 		Btn("MainMenu", pause, bh.MainMenu);
-		Btn("Replay", pause, bh.Replay);
 		GameObject sound = Btn("SoundBtn", canvas, bh.SoundOnOff);
 		Go("SoundOn", sound);
 		Go("SoundOff", sound);

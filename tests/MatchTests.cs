@@ -152,7 +152,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void ReplayAndMainMenu_UndoThePause_AndReplayKeepsTheLogoAside()
+	public void MainMenuUndoesThePause_AndReplayAfterTheMatchKeepsTheLogoAside()
 	{
 		Play.Start("MenuScene");
 		Play.ToMatch();
@@ -171,5 +171,6 @@ public class MatchTests : GameTest
 		Assert.True(Gm.b_isReplay);
 		Play.Click("Play", 60);
 		Assert.Equal(3050f, Play.Find("GameLogo").transform.position.x);
+		Assert.Equal(360f, Play.Find("TeamContainer").transform.position.y, 1);
 	}
 }
