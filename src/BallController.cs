@@ -76,7 +76,9 @@ public class BallController : MonoBehaviour {
 				b_isBallHit = true;
 				ySpeed = ySpeed * bounce;
 			}
-			transform.position = new Vector3(transform.position.x + xSpeed, transform.position.y + ySpeed, 0f);
+			//the speeds are per frame at 60 fps
+			float frames = Time.deltaTime * 60f;
+			transform.position = new Vector3(transform.position.x + xSpeed * frames, transform.position.y + ySpeed * frames, 0f);
 
 		}
 	}

@@ -120,5 +120,20 @@ public class DeviceTests : GameTest
 		Assert.True(ThirdParties.i.IsInternetAvailable());
 		Application.internetReachability = NetworkReachability.NotReachable;
 		Assert.False(ThirdParties.i.IsInternetAvailable());
+
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try
+		{
+			Application.version = "1.2.3";
+			Play.Start();
+			Assert.Equal(1.2f, ThirdParties.i.currentVersion);
+			Assert.Equal(2, ThirdParties.i.yoyoGamesList.Count);
+			Assert.False(ThirdParties.i.b_isNewVersionAvailable);
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Application.version = "1.0";
+			Play.Start();
+			Assert.Equal(1f, ThirdParties.i.currentVersion);
+		}
+		finally { CultureInfo.CurrentCulture = culture; Application.version = "1.0"; }
 	}
 }

@@ -296,13 +296,13 @@ public class MenuTests : GameTest
 		Assert.Equal(640f, logo.position.x, 1);
 		Assert.Equal(216f, Play.Find("PlayPanel").transform.position.y, 1);
 		Assert.Equal(0f, slide.position.x, 1);
-		Assert.Equal("slide3", slide.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("slide2", slide.GetComponent<SpriteRenderer>().sprite.name);
 		Engine.RunSeconds(7.2f);
 		Assert.Equal(192f, Play.Find("Trophy").transform.position.x, 1);
 		Assert.InRange(slide.position.x, 0.1f, 5.9f);
 		Engine.RunSeconds(1f);
 		Assert.Equal(0f, slide.position.x, 1);
-		Assert.Equal("slide1", slide.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("slide3", slide.GetComponent<SpriteRenderer>().sprite.name);
 		Play.Click("Play", 60);
 		Assert.Equal(360f, Play.Find("TeamContainer").transform.position.y, 1);
 		Assert.Equal(1920f, logo.position.x, 1);

@@ -165,9 +165,10 @@ public class LeaderboardData : MonoBehaviour
             Debug.Log("-------------XXXXXXXXXXXXXXXXXXXx----------   "+b_dateChanged);
         }
         lastDateTime = DateTime.Parse(today);
-        if(lastDateTime.DayOfYear<curDateTime.DayOfYear) 
+        if(lastDateTime.Date<curDateTime.Date) 
         {
             b_dateChanged = true;
+            PlayerPrefs.SetString("LAST_DATE",curDateTime.ToString());
         }
         Debug.Log("lastDateTime  :  "+lastDateTime.DayOfYear);
 	
@@ -357,7 +358,7 @@ public class LeaderboardData : MonoBehaviour
 
 
         Debug.Log(filterStr+"jsonString--------register  : " + jsonString.ToString());
-        byte[] pData = System.Text.Encoding.ASCII.GetBytes(jsonString.ToString());
+        byte[] pData = System.Text.Encoding.UTF8.GetBytes(jsonString.ToString());
         WWW request = new WWW(link_register_user, pData);
 
         yield return request;
@@ -416,7 +417,7 @@ public class LeaderboardData : MonoBehaviour
 		jsonString.AddField("daily","1");
 
 		Debug.Log(filterStr+"  SubmitScoreDaily jsonString: " + jsonString);
-        byte[] pData = System.Text.Encoding.ASCII.GetBytes(jsonString.ToString());
+        byte[] pData = System.Text.Encoding.UTF8.GetBytes(jsonString.ToString());
 		WWW request = new WWW (link_update_score, pData); 
 
         yield return request;
@@ -453,11 +454,11 @@ public class LeaderboardData : MonoBehaviour
 		jsonString.AddField("lost", GameManager._obj.m_p_record.LOST);
         jsonString.AddField("p_count", GameManager._obj.m_p_record.COUNT);
 
-        jsonString.AddField("ver", ThirdParties.i.currentVersion.ToString());
+        jsonString.AddField("ver", ThirdParties.i.currentVersion.ToString(System.Globalization.CultureInfo.InvariantCulture));
         jsonString.AddField("country", ThirdParties.i.COUNTRY_CODE);
 
         Debug.Log(filterStr+"  link_update_score jsonString: " + jsonString);
-		byte[] pData = System.Text.Encoding.ASCII.GetBytes(jsonString.ToString());
+		byte[] pData = System.Text.Encoding.UTF8.GetBytes(jsonString.ToString());
 		WWW request = new WWW (link_update_score, pData); 
 		
 		yield return request;

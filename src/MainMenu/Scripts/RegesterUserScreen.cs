@@ -45,7 +45,7 @@ public class RegesterUserScreen : MonoBehaviour {
 
 			}
 
-			if(ThirdParties.i.IsInternetAvailable() && PlayerPrefs.GetInt("P_REGISTEREDUSER")==0 && PlayerPrefs.GetString("m_pname").Length>2){
+			else if(ThirdParties.i.IsInternetAvailable() && PlayerPrefs.GetInt("P_REGISTEREDUSER")==0 && PlayerPrefs.GetString("m_pname").Length>2){
 				m_RegisterGamer();
 			}
 
@@ -74,10 +74,7 @@ public class RegesterUserScreen : MonoBehaviour {
                 {
                     if(BadWords.IndexOf((string)jd["Badwords"][i])==-1){
                         BadWords.Add((string)jd["Badwords"][i]);
-                    }
-                    
-                    if(addNaughtyWords.IndexOf((string)jd["Naughtywords"][i])==-1){
-                         addNaughtyWords.Add((string)jd["Naughtywords"][i]);
+                        addNaughtyWords.Add((string)jd["Naughtywords"][i]);
                     }
                         
                 }
@@ -153,7 +150,8 @@ public class RegesterUserScreen : MonoBehaviour {
 				for (int s = 0; s < m_userName.Length; s++) {
 					if(m_userName[s] == ' ' || m_userName[s]=='\t' ){
 						spaceCount++;
-						m_userName.Remove(s);						 
+						m_userName = m_userName.Remove(s, 1);
+						s--;
 						Debug.Log("*************Spacecccc****************** :  " + spaceCount);
 					}else{
 						break;
@@ -174,7 +172,8 @@ public class RegesterUserScreen : MonoBehaviour {
 		for (int s = 0; s < m_userName.Length; s++) {
 			if(m_userName[s] == ' ' || m_userName[s]=='\t' ){
 				spaceCountAfter++;
-				m_userName.Remove(s);						 
+				m_userName = m_userName.Remove(s, 1);
+				s--;
 				Debug.Log("*************Spacecccc****************** :  " + spaceCountAfter);
 			}else{
 				break;
@@ -283,7 +282,7 @@ public class RegesterUserScreen : MonoBehaviour {
 
 		Debug.Log(filterStr +"  SubmitScoreDaily jsonString: " + jsonString);
 
-		byte[] data = System.Text.Encoding.ASCII.GetBytes (jsonString.ToString ());
+		byte[] data = System.Text.Encoding.UTF8.GetBytes (jsonString.ToString ());
 
 		WWW request = new WWW(link_update_score, data);
 		yield return request;
@@ -326,13 +325,13 @@ public class RegesterUserScreen : MonoBehaviour {
         jsonString.AddField("p_count", 0);
 
 
-        jsonString.AddField("ver", ThirdParties.i.currentVersion.ToString()) ;
+        jsonString.AddField("ver", ThirdParties.i.currentVersion.ToString(CultureInfo.InvariantCulture)) ;
 		jsonString.AddField("country" , ThirdParties.i.COUNTRY_CODE ) ;
 
 		Debug.Log(filterStr +"  link_update_score jsonString: " + jsonString);
 
 
-		byte[] data = System.Text.Encoding.ASCII.GetBytes (jsonString.ToString ());
+		byte[] data = System.Text.Encoding.UTF8.GetBytes (jsonString.ToString ());
 
 
 		WWW request = new WWW(link_update_score, data);
@@ -373,7 +372,7 @@ public class RegesterUserScreen : MonoBehaviour {
 	
 		Debug.Log(filterStr +"jsonString--------register  : " + jsonString.ToString ());
 
-		byte[] data = System.Text.Encoding.ASCII.GetBytes (jsonString.ToString ());
+		byte[] data = System.Text.Encoding.UTF8.GetBytes (jsonString.ToString ());
 
 		WWW request = new WWW(link_register_user, data);
 		yield return request;

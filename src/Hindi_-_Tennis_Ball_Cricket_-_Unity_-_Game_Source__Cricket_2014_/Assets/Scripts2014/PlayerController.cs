@@ -229,8 +229,8 @@ public class PlayerController : MonoBehaviour {
 		/**********move the catching hand(wicket keeping) ***********/
 		if(CatchingHand && !b_isCaught && b_isGameStarted)
 		{
-						CatchingHand.transform.rotation =Quaternion.Euler(0,0,CatchingHand.transform.rotation.eulerAngles.z-RotationSpeed*direction);
-			value += RotationSpeed*direction;
+						CatchingHand.transform.rotation =Quaternion.Euler(0,0,CatchingHand.transform.rotation.eulerAngles.z-RotationSpeed*direction*Time.deltaTime*60f);
+			value += RotationSpeed*direction*Time.deltaTime*60f;
 			
 			if(value < minValue || value > maxValue)
 			{
@@ -664,7 +664,7 @@ public class PlayerController : MonoBehaviour {
 			ScoreBoard.transform.position = new Vector3 (-0.248f, ScoreBoard.transform.position.y, ScoreBoard.transform.position.z);
 		}
 		
-		if (Score_Temp >= 100 && Score_Temp < 999) {
+		if (Score_Temp >= 100 && Score_Temp < 1000) {
 			ScoreBoard.transform.GetChild (2).gameObject.SetActive (true);
 			ScoreBoard.transform.GetChild (0).transform.GetChild (int.Parse (FirstDigit)).gameObject.SetActive (true);
 			ScoreBoard.transform.GetChild (1).transform.GetChild (int.Parse (SecondDigit)).gameObject.SetActive (true);
@@ -672,7 +672,7 @@ public class PlayerController : MonoBehaviour {
 			ScoreBoard.transform.position = new Vector3 (-0.507f, ScoreBoard.transform.position.y, ScoreBoard.transform.position.z);
 		}
 		
-		if (Score_Temp >= 1000 && Score_Temp < 9999) {
+		if (Score_Temp >= 1000 && Score_Temp < 10000) {
 			ScoreBoard.transform.GetChild (3).gameObject.SetActive (true);
 			ScoreBoard.transform.GetChild (0).transform.GetChild (int.Parse (FirstDigit)).gameObject.SetActive (true);
 			ScoreBoard.transform.GetChild (1).transform.GetChild (int.Parse (SecondDigit)).gameObject.SetActive (true);
@@ -681,7 +681,7 @@ public class PlayerController : MonoBehaviour {
 						ScoreBoard.transform.position = new Vector3(-0.749f,ScoreBoard.transform.position.y,ScoreBoard.transform.position.z);
 		}
 		
-		if (Score_Temp >= 10000 && Score_Temp < 99999) {
+		if (Score_Temp >= 10000 && Score_Temp < 100000) {
 			ScoreBoard.transform.GetChild (4).gameObject.SetActive (true);
 			ScoreBoard.transform.GetChild (0).transform.GetChild (int.Parse (FirstDigit)).gameObject.SetActive (true);
 			ScoreBoard.transform.GetChild (1).transform.GetChild (int.Parse (SecondDigit)).gameObject.SetActive (true);
@@ -691,7 +691,7 @@ public class PlayerController : MonoBehaviour {
 						ScoreBoard.transform.position = new Vector3(-1.00f,ScoreBoard.transform.position.y,ScoreBoard.transform.position.z);
 		}
 		
-		if (Score_Temp >= 100000 && Score_Temp < 999999) {
+		if (Score_Temp >= 100000 && Score_Temp < 1000000) {
 
 			
 			ScoreBoard.transform.GetChild (5).gameObject.SetActive (true);

@@ -18,7 +18,7 @@ public class SlideShow : MonoBehaviour {
 	}
 	public void SlideShowCompleted(GameObject currentObject){
 		currentObj = currentObject;
-		if(b_playForward){
+		if(!b_playForward){
 			Invoke("ReverseTween", 7.0f);
 		}else{
 			Invoke("ForwardTween", .0f);
