@@ -56,7 +56,7 @@ public class ButtonHandler : MonoBehaviour
 		}
 	}
 
-	void DeActivateEnterName(bool active)
+	void SetEnterNameActive(bool active)
 	{
 		m_enterName.SetActive(active);
 		m_editbtn.SetActive(active);
@@ -146,7 +146,7 @@ public class ButtonHandler : MonoBehaviour
 		SetActive_TeamSelection ();
 	}
 
-	void EnableSelectTeamTex()
+	void EnableSelectTeamText()
 	{
 		SelectTeamText.SetActive (true);
 	}
@@ -176,7 +176,7 @@ public class ButtonHandler : MonoBehaviour
 
 	public void SetActive_TeamSelection(){
 		print("222222222222222222222==============>>>>>>>>>>>>>>>>>>>");
-		DeActivateEnterName(false);
+		SetEnterNameActive(false);
 		urTeamContainer.GetComponent<ScrollViewY>().InitTeamSelection();
 		oppTeamContainer.GetComponent<ScrollViewY>().InitTeamSelection();
 
@@ -200,7 +200,7 @@ public class ButtonHandler : MonoBehaviour
 			gameLogo.transform.position = new Vector3(3050f, logoStartPos.y, logoStartPos.z);
 		}
 
-		Invoke ("EnableSelectTeamTex", 0.5f);
+		Invoke ("EnableSelectTeamText", 0.5f);
 	}
 
 
@@ -215,7 +215,7 @@ public class ButtonHandler : MonoBehaviour
 		TeamContainer.GetComponent<TweenY> ().ReverseTweenY ();
 
 		GameLogo.GetComponent<TweenX>().ForwardTweenX();
-		DeActivateEnterName(true);
+		SetEnterNameActive(true);
 	}
 
 	public void Deactive_TeamSelection(){

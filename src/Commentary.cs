@@ -17,7 +17,7 @@ public class Commentary : MonoBehaviour {
                                                  "nbbfckjbjdbc dbjcdjcbn cnjhcjncndkcjkccdc dc." ,
                                                  " mcb kzxc khkcnopa saskdkaf nKncka ksfjkfsfd.",
 												" mcb kzxc khkcnopa saskdkaf nKncka ksfjkfsfd." };
-	List<string> opp_team = new List<string>{"IND", "AUS", "PAK","SL","ENG","SA","NZ","WI"};
+	List<string> teamName = new List<string>{"IND", "AUS", "PAK","SL","ENG","SA","NZ","WI"};
 	void Start ()
 	{
 	}
@@ -50,9 +50,9 @@ public class Commentary : MonoBehaviour {
 		GameManager._obj.TOTAL_TARGET_SCORE = runs + targetScore;
 		GameManager._obj.TARGET_SCORE = targetScore;
 
-		textPrint[0] = opp_team[GameManager._obj.TeamIndex_OPP ] +  ": " + (GameManager._obj.TOTAL_TARGET_SCORE - 1).ToString() + "/" + GameManager._obj.oppTeamWickets.ToString();
-		textPrint[1] = opp_team[GameManager._obj.TeamIndex_UR ] + ": " + runs.ToString () + "/" + (10 - GameManager._obj.WICKETS_SELECTED).ToString ();
-		textPrint[2] = opp_team[GameManager._obj.TeamIndex_UR ] + " needs " + targetScore.ToString () + " runs to win";
+		textPrint[0] = teamName[GameManager._obj.TeamIndex_OPP ] +  ": " + (GameManager._obj.TOTAL_TARGET_SCORE - 1).ToString() + "/" + GameManager._obj.oppTeamWickets.ToString();
+		textPrint[1] = teamName[GameManager._obj.TeamIndex_UR ] + ": " + runs.ToString () + "/" + (10 - GameManager._obj.WICKETS_SELECTED).ToString ();
+		textPrint[2] = teamName[GameManager._obj.TeamIndex_UR ] + " needs " + targetScore.ToString () + " runs to win";
 		textPrint[3] = "with " + GameManager._obj.WICKETS_SELECTED.ToString () + " wickets remaining";
 		textPrint[4] = "All The Best!";
 		
@@ -71,18 +71,18 @@ public class Commentary : MonoBehaviour {
     
     void SetFlag() {
         Image[] image = flagSprite[0].gameObject.GetComponentsInChildren<Image>();
-        foreach (Image pair in image) {
-            pair.sprite = flagsSprite[GameManager._obj.TeamIndex_OPP];
+        foreach (Image flagImage in image) {
+            flagImage.sprite = flagsSprite[GameManager._obj.TeamIndex_OPP];
         }
 
         Image[] image_1 = flagSprite[1].gameObject.GetComponentsInChildren<Image>();
-        foreach (Image pair in image_1) {
-            pair.sprite = flagsSprite[GameManager._obj.TeamIndex_UR];
+        foreach (Image flagImage in image_1) {
+            flagImage.sprite = flagsSprite[GameManager._obj.TeamIndex_UR];
         }
 
         Image[] image_2 = flagSprite[2].gameObject.GetComponentsInChildren<Image>();
-        foreach (Image pair in image_2) {
-            pair.sprite = flagsSprite[GameManager._obj.TeamIndex_UR];
+        foreach (Image flagImage in image_2) {
+            flagImage.sprite = flagsSprite[GameManager._obj.TeamIndex_UR];
         }
     }
 

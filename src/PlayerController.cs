@@ -22,7 +22,7 @@ public class PlayerController : MonoBehaviour {
 	public GameObject[] Fireworks;
 
 
-	private GameObject fireworksContaner;
+	private GameObject fireworksContainer;
 	private bool b_GameResumed = true ;
 	private bool b_GamePause = false;
 	/*****************Score board and animations variablies*******************/
@@ -48,7 +48,7 @@ public class PlayerController : MonoBehaviour {
 	private int GAME_SCORE;
 	private int WICKETS_FALLEN;
 	
-	private Vector2 perfectHItTime;
+	private Vector2 perfectHitTime;
 
 	bool b_isPopUp = false ;
 	
@@ -96,8 +96,8 @@ public class PlayerController : MonoBehaviour {
 	private float maxValue = 30f;
 	private int direction = -1;
 	
-	private int range = 0 ;
-	private int range1 = 0 ;
+	private int flashRange = 0 ;
+	private int mileStoneRange = 0 ;
 	
 	private int GAME_RESULT;
 
@@ -142,8 +142,8 @@ public class PlayerController : MonoBehaviour {
 		}
 		/***************************************/
 		
-		fireworksContaner = GameObject.Find("FireworksPosition");
-		fireworksContaner.transform.position = new Vector3(fireworksContaner.transform.position.x,3f,0);
+		fireworksContainer = GameObject.Find("FireworksPosition");
+		fireworksContainer.transform.position = new Vector3(fireworksContainer.transform.position.x,3f,0);
 
 		/******************************/
 
@@ -353,7 +353,7 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	void FlashScore (int  intervalValue) {
-		if(range != GAME_SCORE/intervalValue )
+		if(flashRange != GAME_SCORE/intervalValue )
 		{
 			ScoreBoard.SetActive(true);
 			RunsText.SetActive(true);
@@ -362,17 +362,17 @@ public class PlayerController : MonoBehaviour {
 			
 			Invoke("DisableScoreBoard",2);
 		}
-		 range = GAME_SCORE / intervalValue;
+		 flashRange = GAME_SCORE / intervalValue;
 	}
 
 
 	void CheckMileStones (int  intervalValue) {
 		
-		if(range1 != GAME_SCORE/intervalValue )
+		if(mileStoneRange != GAME_SCORE/intervalValue )
 		{
 			ShowFireWorks();
 		}
-		range1 = GAME_SCORE / intervalValue;
+		mileStoneRange = GAME_SCORE / intervalValue;
 	}
 
 
@@ -834,7 +834,7 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	public void ShowFireWorks(){
-		Instantiate(Fireworks[UnityEngine.Random.Range(0, Fireworks.Length)], fireworksContaner.transform.position, Quaternion.identity);
+		Instantiate(Fireworks[UnityEngine.Random.Range(0, Fireworks.Length)], fireworksContainer.transform.position, Quaternion.identity);
 		SoundManagaer._obj.PlayMileStoneSound();
 	}
 	

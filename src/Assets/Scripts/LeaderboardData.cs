@@ -207,8 +207,8 @@ public class LeaderboardData : MonoBehaviour
 
         RectTransform _scrollerRect = transform.GetComponent<RectTransform>();
         if (count > 10) {
-            int increamentSize = count - 10;
-            _scrollerRect.sizeDelta = new Vector2(0, 33 * increamentSize);
+            int incrementSize = count - 10;
+            _scrollerRect.sizeDelta = new Vector2(0, 33 * incrementSize);
         }
 	}
 
@@ -256,7 +256,7 @@ public class LeaderboardData : MonoBehaviour
 			LeaderboardStripArray [i].transform.GetChild (1).gameObject.GetComponent<Text> ().text = (i + 1).ToString ();
 
             string gName =m_LeaderboardData[i].s_name;
-            gName = FirstCharToUpper(gName);
+            gName = ToTitleCase(gName);
 
             if(gName.Length > maxNameLength)
             {
@@ -323,7 +323,7 @@ public class LeaderboardData : MonoBehaviour
          }
       }
 
-    string FirstCharToUpper(string input)
+    string ToTitleCase(string input)
     {
         string result = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
         return result;   

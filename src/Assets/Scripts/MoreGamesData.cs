@@ -29,8 +29,8 @@ public class MoreGamesData : MonoBehaviour  {
 	   
         if(ThirdParties.i.TotalNumberOfGames>5)
         {
-	        int increamentSize =ThirdParties.i.TotalNumberOfGames-5;
-            _scrollerRect.sizeDelta = new Vector2(0,63*increamentSize);
+	        int incrementSize =ThirdParties.i.TotalNumberOfGames-5;
+            _scrollerRect.sizeDelta = new Vector2(0,63*incrementSize);
 	    }
 	}
 
@@ -49,7 +49,7 @@ public class MoreGamesData : MonoBehaviour  {
                 Button btn = trans.GetComponent<Button>();
                 btn.onClick.AddListener(() =>
                 {
-                    MyMethod(btn);
+                    OnStripClicked(btn);
                 });
                 MoreGamesStripArray.Add(trans);
             }
@@ -58,9 +58,9 @@ public class MoreGamesData : MonoBehaviour  {
         }
     }
 
-    private void MyMethod(Button num)
+    private void OnStripClicked(Button strip)
     {        
-        string gameNum = num.ToString().Replace(" (UnityEngine.UI.Button)", string.Empty);
+        string gameNum = strip.ToString().Replace(" (UnityEngine.UI.Button)", string.Empty);
 
         int parsedGameNum = int.Parse(gameNum);
 

@@ -135,7 +135,7 @@ public class DemoEasySQLiteDynamicController : MonoBehaviour
 				return dynamicDB.Select<ChunkData> ("Select * from ChunkData");
 		}
 
-		private void OnGUIGGG ()
+		private void RecordEditorGUI ()
 		{
 
 				//1. Define a empty window

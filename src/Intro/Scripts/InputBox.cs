@@ -12,9 +12,9 @@ public class InputBox : MonoBehaviour
 	public GameObject requiredText;
 	public Text welcometext ;
 	
-	public void onClickedInputBox(InputField text){
+	public void onClickedInputBox(InputField inputField){
 
-		Debug.Log("1111111111111111111111111111    " +  text );
+		Debug.Log("1111111111111111111111111111    " +  inputField );
 		string m_userName = ipText.GetComponent<InputField>().text ;
 		m_userName =  m_userName.ToLower();
 
@@ -39,7 +39,7 @@ public class InputBox : MonoBehaviour
 
 	private void ShowUserName(string name){
 		if (Application.loadedLevelName == "IntroScene") {
-			string userName = FirstCharToUpper (name);
+			string userName = ToTitleCase (name);
 			if (userName.Length > GameManager._obj.maxNameLength) {
 				userName = userName.Remove (GameManager._obj.maxNameLength, userName.Length - GameManager._obj.maxNameLength);
 				userName += "..";
@@ -51,7 +51,7 @@ public class InputBox : MonoBehaviour
 		} 
 	}
 
-	private string FirstCharToUpper(string input) {
+	private string ToTitleCase(string input) {
 		
 		string s1 = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
 

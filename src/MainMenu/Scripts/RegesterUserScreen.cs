@@ -74,7 +74,7 @@ public class RegesterUserScreen : MonoBehaviour {
                 {
                     if(BadWords.IndexOf((string)jd["Badwords"][i])==-1){
                         BadWords.Add((string)jd["Badwords"][i]);
-                        addNaughtyWords.Add((string)jd["Naughtywords"][i]);
+                        mildWords.Add((string)jd["Naughtywords"][i]);
                     }
                         
                 }
@@ -89,7 +89,7 @@ public class RegesterUserScreen : MonoBehaviour {
 	private void ShowUserName(){
 		if (Application.loadedLevelName == "MenuScene")
 		{
-			string userName = FirstCharToUpper(PlayerPrefs.GetString("m_pname"));
+			string userName = ToTitleCase(PlayerPrefs.GetString("m_pname"));
 
 			if(userName.Length>GameManager._obj.maxNameLength ){
 				userName=userName.Remove(GameManager._obj.maxNameLength , userName.Length- GameManager._obj.maxNameLength );
@@ -116,7 +116,7 @@ public class RegesterUserScreen : MonoBehaviour {
 		transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f,0f) ;
 	}
 
-	private string FirstCharToUpper(string input) {
+	private string ToTitleCase(string input) {
 
 		string s1 = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
 
@@ -129,7 +129,7 @@ public class RegesterUserScreen : MonoBehaviour {
 												  "dick",  "crap",  "blows", "fag" , "ass" , "gay", "chut", "choot", "lund", "land"}  ;
 
 
-    List<string> addNaughtyWords = new List<string>() { "shoot", "fool",  "animal",  "dogs",  "dog",  "corn",  "rooster", "newbie",  "plaster",  "piglet",  "rock",
+    List<string> mildWords = new List<string>() { "shoot", "fool",  "animal",  "dogs",  "dog",  "corn",  "rooster", "newbie",  "plaster",  "piglet",  "rock",
 												      "deck",  "rap",  "shows", "pig" , "donkey" , "happy", "bhut", "bhoot", "leaf", "leaf"}  ;
 
     public void ContinueGame(){
@@ -143,9 +143,9 @@ public class RegesterUserScreen : MonoBehaviour {
 		string m_userName  = GameManager._obj.m_userName;
 		for (int i = 0; i < BadWords.Count; i++) {
 			if(m_userName.Contains(BadWords[i])){
-				string naughtyWord = BadWords[i];
+				string badWord = BadWords[i];
 				Debug.Log("********************************************" + m_userName);
-				m_userName = m_userName.Replace(naughtyWord, addNaughtyWords[i]);
+				m_userName = m_userName.Replace(badWord, mildWords[i]);
 				int spaceCount = 0;
 				for (int s = 0; s < m_userName.Length; s++) {
 					if(m_userName[s] == ' ' || m_userName[s]=='\t' ){
