@@ -168,7 +168,7 @@ public class PlayerController : MonoBehaviour {
 		SoundManagaer._obj.soundHandler =	SoundHandler;
 						SoundManagaer._obj.toggleSoundButton();
 		
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Application.targetFrameRate = 300;
 		
 		
@@ -526,14 +526,14 @@ public class PlayerController : MonoBehaviour {
 			CancelInvoke("ThrowBall");
 		}
 		
-		scoreText.GetComponent<Text>().text = GameManager._obj.SELECTED_TEAM.ToString() +" : "+(GameManager._obj.TOTAL_TARGET_SCORE  - GameManager._obj.TARGET_SCORE + GAME_SCORE).ToString()+"/"+(10 -GameManager._obj.WICKETS_SELECTED+WICKETS_FALLEN).ToString();
+		scoreText.GetComponent<Text>().text = GameManager._obj.SELECTED_TEAM +" : "+(GameManager._obj.TOTAL_TARGET_SCORE  - GameManager._obj.TARGET_SCORE + GAME_SCORE).ToString()+"/"+(10 -GameManager._obj.WICKETS_SELECTED+WICKETS_FALLEN).ToString();
 		
 		if(GAME_SCORE > PlayerPrefs.GetInt("wickets_"+GameManager._obj.WICKETS_SELECTED.ToString()))
 		{
 			PlayerPrefs.SetInt("wickets_"+GameManager._obj.WICKETS_SELECTED.ToString(),GAME_SCORE);
 			
 		}
-		bestScoreText.GetComponent<Text>().text = GameManager._obj.OPPONENT_TEAM.ToString()+" : "+(GameManager._obj.TOTAL_TARGET_SCORE - 1 ).ToString() +"/"+GameManager._obj.oppTeamWickets.ToString();
+		bestScoreText.GetComponent<Text>().text = GameManager._obj.OPPONENT_TEAM+" : "+(GameManager._obj.TOTAL_TARGET_SCORE - 1 ).ToString() +"/"+GameManager._obj.oppTeamWickets.ToString();
 
 	}
 	
@@ -743,7 +743,7 @@ public class PlayerController : MonoBehaviour {
 			}
 			
 			
-			Destroy(ballInstance_Bowl.gameObject);
+			Destroy(ballInstance_Bowl);
 			ballInstance_Bowl = null ;
 			Invoke("ResetPlayer",0.7f);
 		}

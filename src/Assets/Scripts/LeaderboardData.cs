@@ -365,12 +365,12 @@ public class LeaderboardData : MonoBehaviour
 
         if (request.error != null)
         {
-            Debug.Log(filterStr+"-------------register error--------: " + request.error.ToString());
+            Debug.Log(filterStr+"-------------register error--------: " + request.error);
         }
 
         else
         {
-             Debug.Log(filterStr+"******************registration success*******************"+request.text.ToString());
+             Debug.Log(filterStr+"******************registration success*******************"+request.text);
 
              SimpleJSON.JSONNode jd = SimpleJSON.JSON.Parse(request.text);
 
@@ -424,13 +424,13 @@ public class LeaderboardData : MonoBehaviour
 
         if (request.error != null)
         {
-			Debug.Log(filterStr+"  update ScoreDaily error: " + request.error.ToString ());
+			Debug.Log(filterStr+"  update ScoreDaily error: " + request.error);
         }
 
         else
         {
             PlayerPrefs.SetInt("DAILY_SUBMIT", 1);
-			Debug.Log(filterStr+"******************daily score update success*******************"+request.text.ToString());
+			Debug.Log(filterStr+"******************daily score update success*******************"+request.text);
         }
     }
 
@@ -465,11 +465,11 @@ public class LeaderboardData : MonoBehaviour
 		
 		if (request.error != null)
 		{
-			Debug.Log(filterStr+"  update_score   request error: " + request.error.ToString ());
+			Debug.Log(filterStr+"  update_score   request error: " + request.error);
 		}
 		else
 		{
-			Debug.Log(filterStr+"******************score update success*******************"+request.text.ToString());
+			Debug.Log(filterStr+"******************score update success*******************"+request.text);
 		}
 	}
 
@@ -504,7 +504,7 @@ public class LeaderboardData : MonoBehaviour
 
         if (request.error != null)
         {
-			Debug.Log(filterStr+"    get_leaderboard  request error: " + request.error.ToString());
+			Debug.Log(filterStr+"    get_leaderboard  request error: " + request.error);
         }
         else
         {
@@ -514,7 +514,7 @@ public class LeaderboardData : MonoBehaviour
                 m_LeaderboardData_Daily_1 = new List<SetLeaderboradData>();
 			}               
            
-			Debug.Log(filterStr+"    ******************get_leaderboard success*******************"+request.text.ToString());
+			Debug.Log(filterStr+"    ******************get_leaderboard success*******************"+request.text);
 
             SimpleJSON.JSONNode jd = SimpleJSON.JSON.Parse(request.text);			
            
@@ -575,18 +575,18 @@ public class LeaderboardData : MonoBehaviour
                 	if(Application.loadedLevelName == "GameOverScene")
                 	{
                          if(replayBtn) {
-                            (replayBtn).GetComponent<RectTransform>().anchoredPosition = new Vector2(210.5f, 23);
+                            replayBtn.GetComponent<RectTransform>().anchoredPosition = new Vector2(210.5f, 23);
                         }
 
                         if(ThirdParties.i.isBannerActiveOutgame==1){
                             m_leaderboard.GetComponent<RectTransform>().anchoredPosition = new Vector2(210, 210);
                             if(teamLeaderboard) {
-                                (teamLeaderboard).GetComponent<RectTransform>().anchoredPosition = new Vector2(-220, -91);
+                                teamLeaderboard.GetComponent<RectTransform>().anchoredPosition = new Vector2(-220, -91);
                             }
                         }
                         else {
                             if(teamLeaderboard){
-                                (teamLeaderboard).GetComponent<RectTransform>().anchoredPosition = new Vector2(-220, -50);
+                                teamLeaderboard.GetComponent<RectTransform>().anchoredPosition = new Vector2(-220, -50);
                             }
                             m_leaderboard.GetComponent<RectTransform>().anchoredPosition = new Vector2(210, 210);
                             
@@ -640,7 +640,7 @@ public class LeaderboardData : MonoBehaviour
         byte[] messageDigest = SHA1.ComputeHash(buff);
 
         string str = BitConverter.ToString(messageDigest).Replace("-", string.Empty).ToLowerInvariant();
-        Debug.Log("str  :  "+str.ToString());
+        Debug.Log("str  :  "+str);
         return str;
     }
 }

@@ -81,10 +81,10 @@ public class MoreGamesData : MonoBehaviour  {
 
                 if (ThirdParties.i.moreGamesList[i].image != null)
                 {
-                    Image[] img_temp = (base.transform.GetChild(i).transform.GetChild(0)).GetComponentsInChildren<Image>();
+                    Image[] img_temp = transform.GetChild(i).transform.GetChild(0).GetComponentsInChildren<Image>();
                     foreach (Image img in img_temp)
                     {
-                        Texture2D myTexture = (Texture2D)ThirdParties.i.moreGamesList[i].image as Texture2D;
+                        Texture2D myTexture = (Texture2D)ThirdParties.i.moreGamesList[i].image;
                         Sprite sp = Sprite.Create(myTexture, new Rect(0, 0, 100, 100), new Vector2(0.5f, 0.5f));
                         img.sprite = sp;
                     }
@@ -104,10 +104,10 @@ public class MoreGamesData : MonoBehaviour  {
         {
             if (ThirdParties.i.moreGamesList[i].image != null && MoreGamesStripArray[i] != null)
             {
-                Image[] img_temp = (base.transform.GetChild(i).transform.GetChild(0)).GetComponentsInChildren<Image>();
+                Image[] img_temp = transform.GetChild(i).transform.GetChild(0).GetComponentsInChildren<Image>();
                 foreach (Image img in img_temp)
                 {
-                    Texture2D myTexture = (Texture2D)ThirdParties.i.moreGamesList[i].image as Texture2D;
+                    Texture2D myTexture = (Texture2D)ThirdParties.i.moreGamesList[i].image;
                     Sprite sp = Sprite.Create(myTexture, new Rect(0, 0, 100, 100), new Vector2(0.5f, 0.5f));
                     img.sprite = sp;
                 }

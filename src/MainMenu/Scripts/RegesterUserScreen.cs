@@ -60,7 +60,7 @@ public class RegesterUserScreen : MonoBehaviour {
             yield return _www;
 
         if (_www.error != null){
-            Debug.Log("Errror  bad words data   :  "+_www.error.ToString()) ;
+            Debug.Log("Errror  bad words data   :  "+_www.error) ;
         }else if (_www != null){
             JSONNode jd = JSON.Parse(_www.text);
 
@@ -288,11 +288,11 @@ public class RegesterUserScreen : MonoBehaviour {
 		yield return request;
 
 		if (request.error != null) {
-			Debug.Log(filterStr +"  update ScoreDaily error: " + request.error.ToString ());
+			Debug.Log(filterStr +"  update ScoreDaily error: " + request.error);
 		} else {
 
 			PlayerPrefs.SetInt("DAILY_SUBMIT",1);
-			Debug.Log(filterStr +"******************daily score update success*******************" + request.text.ToString ()); 
+			Debug.Log(filterStr +"******************daily score update success*******************" + request.text); 
 		}
 	}
 
@@ -338,10 +338,10 @@ public class RegesterUserScreen : MonoBehaviour {
 		yield return request;
 		
 		if (request.error != null) {
-			Debug.Log(filterStr +"  update_score   request error: " + request.error.ToString ());
+			Debug.Log(filterStr +"  update_score   request error: " + request.error);
 		} else {
 			
-			Debug.Log(filterStr +"******************score update success*******************" + request.text.ToString ()); 
+			Debug.Log(filterStr +"******************score update success*******************" + request.text); 
 
 			JSONNode jd = JSON.Parse(request.text); 
 			if(jd["getScore"].AsBool){
@@ -381,10 +381,10 @@ public class RegesterUserScreen : MonoBehaviour {
 
 
 		if (request.error != null) {
-			Debug.Log(filterStr +"-------------register error--------: " + request.error.ToString ());
+			Debug.Log(filterStr +"-------------register error--------: " + request.error);
 		} else {
 			
-			Debug.Log(filterStr +"******************registration success*******************" + request.text.ToString ()); 
+			Debug.Log(filterStr +"******************registration success*******************" + request.text); 
 
 
 			JSONNode jd = JSON.Parse(request.text) ;
