@@ -96,7 +96,7 @@ public class Commentary : MonoBehaviour {
         {
             counter = 0;
 			lineCount ++;
-			if(lineCount == 5){
+			if(lineCount == textPrint.Length){
 				CancelInvoke("TypeText");
 			}else{
             	value = textPrint[lineCount].ToCharArray();
