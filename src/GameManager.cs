@@ -23,8 +23,6 @@ public class GameManager : MonoBehaviour
 	public int TARGET_SCORE;
 	public int TOTAL_TARGET_SCORE;
 	public int GAME_SCORE;
-	public int GAME_SCORE_NEW;
-	public int BALLS_FACED;
 	public int TOTAL_GAME_SCORE;
 	public int BALL_NUMBER;
 	public int oppTeamWickets;

@@ -388,7 +388,6 @@ namespace UnityEngine
 		}
 		public static int GetInt(string key, int defaultValue = 0) => Get(key, "i:") is string v ? int.Parse(v) : defaultValue;
 		public static void SetInt(string key, int value) => Set(key, "i:", value.ToString());
-		public static float GetFloat(string key, float defaultValue = 0f) => Get(key, "f:") is string v ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => Get(key, "s:") ?? defaultValue;
 		public static void SetString(string key, string value) => Set(key, "s:", value);
 	}

@@ -190,8 +190,7 @@ public class LeaderboardData : MonoBehaviour
 	
 	void SetGridSize()
 	{
-		int count = 0;	
-		count = Mathf.Max(m_LeaderboardData_1.Count, m_LeaderboardData_Daily_1.Count);
+		int count = Mathf.Max(m_LeaderboardData_1.Count, m_LeaderboardData_Daily_1.Count);
 
         Debug.Log("count   : "+count);
 		for (int i = 0; i < count; i++) 
@@ -255,8 +254,7 @@ public class LeaderboardData : MonoBehaviour
 			//number
 			LeaderboardStripArray [i].transform.GetChild (1).gameObject.GetComponent<Text> ().text = (i + 1).ToString ();
 
-            string gName =m_LeaderboardData[i].s_name;
-            gName = ToTitleCase(gName);
+            string gName = ToTitleCase(m_LeaderboardData[i].s_name);
 
             if(gName.Length > maxNameLength)
             {
@@ -294,8 +292,6 @@ public class LeaderboardData : MonoBehaviour
                 myTie = rankDaily_1_wicket.m_myTie;
                 myLost = rankDaily_1_wicket.m_myLost;
             }
-				
-			float myScore = PlayerPrefs.GetFloat ("BEST_SCORE_1");		
 		}
 
 		//my rank
@@ -305,9 +301,7 @@ public class LeaderboardData : MonoBehaviour
         youRank.transform.GetChild(1).gameObject.GetComponent<Text>().text = "You";
 
 		//my score
-        string myScore_String = "0";
-        myScore_String = myWin.ToString();
-        youRank.transform.GetChild(2).gameObject.GetComponent<Text>().text = myScore_String;
+        youRank.transform.GetChild(2).gameObject.GetComponent<Text>().text = myWin;
         
         //tie
         youRank.transform.GetChild(3).gameObject.GetComponent<Text>().text = myTie;
@@ -325,8 +319,7 @@ public class LeaderboardData : MonoBehaviour
 
     string ToTitleCase(string input)
     {
-        string result = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
-        return result;   
+        return System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
     }
 
 
@@ -350,7 +343,7 @@ public class LeaderboardData : MonoBehaviour
         m_uID = SystemInfo.deviceUniqueIdentifier;
         Debug.Log("m_uID    :    " + m_uID);
 
-        m_userName = PlayerPrefs.GetString("m_pname");;
+        m_userName = PlayerPrefs.GetString("m_pname");
         JSONObject jsonString = new JSONObject();
 
         jsonString.AddField("uid", m_uID);
@@ -381,7 +374,6 @@ public class LeaderboardData : MonoBehaviour
                 string m_key = jd["data"]["key"].Value;
                 string m_did = jd["data"]["dId"].Value;
 
-                string m_name = jd["data"]["name"].Value;
                 
 
                 PlayerPrefs.SetString("m_key",m_key);
@@ -440,8 +432,6 @@ public class LeaderboardData : MonoBehaviour
 		string m_hash_key = GetHashKey(GameManager._obj.m_p_record.WIN,PlayerPrefs.GetString("m_key"));
 		string m_did = PlayerPrefs.GetString("m_did");
 		string m_name = PlayerPrefs.GetString("m_pname");
-		string m_score = GameManager._obj.GAME_SCORE_NEW.ToString ();
-		string m_balls = GameManager._obj.BALLS_FACED.ToString();
 
 		
 		JSONObject jsonString = new JSONObject();

@@ -108,8 +108,6 @@ public class DemoEasySQLiteDynamicController : MonoBehaviour
 				chunkData.value = list [0].value;
 				list [0].WIN = win;
 				chunkData.WIN = win;
-				list [0].WIN = win;
-				chunkData.WIN = win;
 
 				list [0].TIE = tie;
 				chunkData.TIE = tie;

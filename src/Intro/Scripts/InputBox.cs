@@ -52,9 +52,6 @@ public class InputBox : MonoBehaviour
 	}
 
 	private string ToTitleCase(string input) {
-		
-		string s1 = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
-
-		return s1;
+		return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
 	}
 }

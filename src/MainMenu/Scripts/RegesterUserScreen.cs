@@ -118,9 +118,7 @@ public class RegesterUserScreen : MonoBehaviour {
 
 	private string ToTitleCase(string input) {
 
-		string s1 = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
-
-		return s1;
+		return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(input);
 	}
 
 	string filterStr = "Reg User" ;
@@ -261,8 +259,6 @@ public class RegesterUserScreen : MonoBehaviour {
 		string  m_did = PlayerPrefs.GetString("m_did");
 		string m_name = PlayerPrefs.GetString("m_pname");
 
-		string m_score = score.ToString();
-		string m_balls = balls ;
 
 
 		JSONObject jsonString = new JSONObject ();
@@ -304,9 +300,6 @@ public class RegesterUserScreen : MonoBehaviour {
 		string m_hash_key = GetHashKey(0f , PlayerPrefs.GetString("m_key")) ;
 		string  m_did = PlayerPrefs.GetString("m_did");
 		string m_name = PlayerPrefs.GetString("m_pname");
-		string m_score = "0" ;
-		
-		string m_balls = "0";
 		
 		Debug.Log("hash  :  "+m_hash_key );
 		
@@ -393,7 +386,6 @@ public class RegesterUserScreen : MonoBehaviour {
 
                 string m_key = jd["data"]["key"].Value ;
 				string m_did = jd["data"]["dId"].Value ;
-				string m_name = jd["data"]["name"].Value ;
 
 
 				PlayerPrefs.SetString("m_key",m_key) ;
