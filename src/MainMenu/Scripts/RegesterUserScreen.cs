@@ -259,8 +259,6 @@ public class RegesterUserScreen : MonoBehaviour {
 		string  m_did = PlayerPrefs.GetString("m_did");
 		string m_name = PlayerPrefs.GetString("m_pname");
 
-
-
 		JSONObject jsonString = new JSONObject ();
 
 
